@@ -184,7 +184,7 @@ namespace Lib.Controls.FFTControl
             (
               "GridHeaderBrush",
               typeof(SolidColorBrush),
-             typeof(FFTDrawer),
+             typeof(FFT_BackText),
               new PropertyMetadata(DefaultGridHeadBrush)
             );
 
@@ -199,7 +199,7 @@ namespace Lib.Controls.FFTControl
             (
               "GridBrush",
               typeof(SolidColorBrush),
-             typeof(FFTDrawer),
+             typeof(FFT_BackText),
               new FrameworkPropertyMetadata(DefaultGridBrush, FrameworkPropertyMetadataOptions.None, onGridBrushChange)
             );
 
