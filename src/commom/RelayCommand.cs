@@ -28,10 +28,10 @@ namespace Lib.Controls.commom
 
 
         /// <summary>
-        /// Only stores the given command; ExecuteCommand and CanExecuteCommand stay null, so
-        /// Execute does nothing and CanExecute returns true.
+        /// Follows the given command: runs its action and asks its predicate.
         /// </summary>
         public RelayCommand(RelayCommand saveMemberCommand)
+            : this(saveMemberCommand.ExecuteCommand, saveMemberCommand.CanExecuteCommand)
         {
             this.saveMemberCommand = saveMemberCommand;
         }
@@ -85,8 +85,8 @@ namespace Lib.Controls.commom
 
 
         /// <summary>
-        /// Stores the action in loginExecute only; Execute and CanExecute read ExecuteCommand and
-        /// CanExecuteCommand, which stay null here.
+        /// Execute runs the parameterless action whatever the parameter; with no predicate,
+        /// CanExecute stays true.
         /// </summary>
         public RelayCommand(Action loginExecute)
         {
@@ -99,6 +99,8 @@ namespace Lib.Controls.commom
             // type.
             if (this.ExecuteCommand != null)
                 ExecuteCommand((T)parameter);
+            else if (this.loginExecute != null)
+                loginExecute();
         }
 
         public bool CanExecute(object parameter)
