@@ -185,7 +185,7 @@ namespace Lib.Controls.FFTControl
               "GridHeaderBrush",
               typeof(SolidColorBrush),
              typeof(FFT_BackText),
-              new PropertyMetadata(DefaultGridHeadBrush)
+              new FrameworkPropertyMetadata(DefaultGridHeadBrush, FrameworkPropertyMetadataOptions.AffectsRender)
             );
 
         private static SolidColorBrush DefaultGridBrush = Brushes.LightBlue;
@@ -208,7 +208,7 @@ namespace Lib.Controls.FFTControl
             var drawer = (obj as FFT_BackText);
             if (drawer != null)
             {
-                drawer.GridBrush = (SolidColorBrush)args.NewValue;
+                drawer.SetCurrentValue(GridBrushProperty, args.NewValue);
                 drawer.Redraw();
             }
 
