@@ -12,7 +12,7 @@ namespace Lib.Controls.commom
 {
     public class RelayCommand : ICommand
     {
-        private RelayCommand saveMemberCommand;
+        private RelayCommand sourceCommand;
 
         public Action ExecuteCommand { get; private set; }
 
@@ -30,10 +30,10 @@ namespace Lib.Controls.commom
         /// <summary>
         /// Follows the given command: runs its action and asks its predicate.
         /// </summary>
-        public RelayCommand(RelayCommand saveMemberCommand)
-            : this(saveMemberCommand.ExecuteCommand, saveMemberCommand.CanExecuteCommand)
+        public RelayCommand(RelayCommand sourceCommand)
+            : this(sourceCommand.ExecuteCommand, sourceCommand.CanExecuteCommand)
         {
-            this.saveMemberCommand = saveMemberCommand;
+            this.sourceCommand = sourceCommand;
         }
 
         public void Execute(object parameter)
@@ -69,7 +69,7 @@ namespace Lib.Controls.commom
 
     public class RelayCommand<T>  : ICommand
     {
-        private Action loginExecute;
+        private Action parameterlessExecute;
 
         public Action<T> ExecuteCommand { get; private set; }
 
@@ -88,9 +88,9 @@ namespace Lib.Controls.commom
         /// Execute runs the parameterless action whatever the parameter; with no predicate,
         /// CanExecute stays true.
         /// </summary>
-        public RelayCommand(Action loginExecute)
+        public RelayCommand(Action parameterlessExecute)
         {
-            this.loginExecute = loginExecute;
+            this.parameterlessExecute = parameterlessExecute;
         }
 
         public void Execute(object parameter)
@@ -99,8 +99,8 @@ namespace Lib.Controls.commom
             // type.
             if (this.ExecuteCommand != null)
                 ExecuteCommand((T)parameter);
-            else if (this.loginExecute != null)
-                loginExecute();
+            else if (this.parameterlessExecute != null)
+                parameterlessExecute();
         }
 
         public bool CanExecute(object parameter)
