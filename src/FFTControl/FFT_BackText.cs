@@ -69,13 +69,13 @@ namespace Lib.Controls.FFTControl
             // Freezing makes the brush read-only so every label can share it; to change colour,
             // assign a new brush, which goes through the callback again.
             TextBrush2.Freeze();
-            // Gaintexte and Freqtexte were sized from these same string tables, so indexes line up
-            // one to one.
+            // The gainTexts and freqTexts arrays were sized from these same string tables, so
+            // indexes line up one to one.
             for (int gg = 0; gg < FFTConstaint.strGridGainTable.Length; gg++)
             {
-                Gaintexte[gg] = new FormattedText(
+                gainTexts[gg] = new FormattedText(
               FFTConstaint.strGridGainTable[gg],
-              CIR,
+              TextCulture,
               FlowDirection.LeftToRight,
               new Typeface("Arial"),
               10,
@@ -83,9 +83,9 @@ namespace Lib.Controls.FFTControl
             }
             for (int ff = 0; ff < FFTConstaint.strGridFreqTable.Length; ff++)
             {
-                Freqtexte[ff] = new FormattedText(
+                freqTexts[ff] = new FormattedText(
               FFTConstaint.strGridFreqTable[ff],
-              CIR,
+              TextCulture,
               FlowDirection.LeftToRight,
               new Typeface("Arial"),
               10,
@@ -116,11 +116,11 @@ namespace Lib.Controls.FFTControl
 
                 // Shifted up 5 pixels so the 10-point text sits roughly centred on its line; X
                 // stays at -22.
-                Gaintextepoint.Y = DG_yy - 5;
+                gainTextPoint.Y = DG_yy - 5;
 
 
 
-                cvs.DrawText(Gaintexte[i], Gaintextepoint);
+                cvs.DrawText(gainTexts[i], gainTextPoint);
             }
 
 
@@ -129,13 +129,13 @@ namespace Lib.Controls.FFTControl
                 double posx = freqToLogPosX(FFTConstaint.GridFreqTable[i]);
                 double xx = logPosXToFFTScreenPos(posx);
 
-                FreqtextepoinT.X = xx - 6;
+                freqTextPoint.X = xx - 6;
                 // Labels start at the bottom edge, so they are painted below the control's own
                 // area.
-                FreqtextepoinT.Y = this.ActualHeight;
+                freqTextPoint.Y = this.ActualHeight;
 
 
-                cvs.DrawText(Freqtexte[i], FreqtextepoinT);
+                cvs.DrawText(freqTexts[i], freqTextPoint);
             }
 
 
@@ -146,20 +146,20 @@ namespace Lib.Controls.FFTControl
         /// Captured once when the type is first used, so a later culture change does not reach the
         /// labels.
         /// </summary>
-        private static readonly CultureInfo CIR = CultureInfo.CurrentCulture;
+        private static readonly CultureInfo TextCulture = CultureInfo.CurrentCulture;
 
         //Grid
         private double DG_delta;
         /// <summary>
         /// An X of -22 puts gain labels outside the left edge; only Y is changed per label.
         /// </summary>
-        private Point Gaintextepoint = new Point(-22, 0);
+        private Point gainTextPoint = new Point(-22, 0);
         double DG_yy;
 
-        private Point FreqtextepoinT = new Point();
+        private Point freqTextPoint = new Point();
 
-        private FormattedText[] Gaintexte = new FormattedText[FFTConstaint.strGridGainTable.Length];
-        private FormattedText[] Freqtexte = new FormattedText[FFTConstaint.strGridFreqTable.Length];
+        private FormattedText[] gainTexts = new FormattedText[FFTConstaint.strGridGainTable.Length];
+        private FormattedText[] freqTexts = new FormattedText[FFTConstaint.strGridFreqTable.Length];
 
         private DrawingVisual boardVisual = new DrawingVisual();
         private DrawingContext drawingContext2;
@@ -292,11 +292,11 @@ namespace Lib.Controls.FFTControl
 
                 drawingGroup.Children.Add(new GeometryDrawing(null, pen, new LineGeometry(new Point(xx, 0), new Point(xx, height))));
 
-                FreqtextepoinT.X = xx - 6;
-                FreqtextepoinT.Y = this.ActualHeight;
+                freqTextPoint.X = xx - 6;
+                freqTextPoint.Y = this.ActualHeight;
 
 
-                cvs.DrawText(Freqtexte[i], FreqtextepoinT);
+                cvs.DrawText(freqTexts[i], freqTextPoint);
 
 
             }
