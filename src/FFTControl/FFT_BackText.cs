@@ -25,13 +25,13 @@ namespace Lib.Controls.FFTControl
         }
         #region Text
 
-        private static SolidColorBrush DefaulttxtBrush = new SolidColorBrush(Colors.Yellow);
+        private static SolidColorBrush DefaultTextBrush = new SolidColorBrush(Colors.Yellow);
         /// <summary>
         /// Registered under the name TextBrush2, which must match the wrapper property for XAML and
-        /// bindings; any change runs OnFFTDrawerChanged to rebuild the label texts and repaint.
+        /// bindings; any change runs OnTextBrushChanged to rebuild the label texts and repaint.
         /// </summary>
         public static readonly DependencyProperty TextBrushProperty = DependencyProperty.Register(
-            "TextBrush2", typeof(SolidColorBrush), typeof(FFT_BackText), new PropertyMetadata(DefaulttxtBrush, OnFFTDrawerChanged)
+            "TextBrush2", typeof(SolidColorBrush), typeof(FFT_BackText), new PropertyMetadata(DefaultTextBrush, OnTextBrushChanged)
             );
 
         public SolidColorBrush TextBrush2
@@ -50,16 +50,16 @@ namespace Lib.Controls.FFTControl
         }
 
 
-        static void OnFFTDrawerChanged(DependencyObject dependencyObject, DependencyPropertyChangedEventArgs dependencyPropertyChangedEventArgs)
+        static void OnTextBrushChanged(DependencyObject dependencyObject, DependencyPropertyChangedEventArgs dependencyPropertyChangedEventArgs)
         {
-            FFT_BackText fFTDrawer = dependencyObject as FFT_BackText;
+            FFT_BackText drawer = dependencyObject as FFT_BackText;
 
-            if (fFTDrawer != null)
+            if (drawer != null)
             {
                 // Labels must be rebuilt before the repaint, because each FormattedText keeps the
                 // brush it was created with.
-                fFTDrawer.updateTextBrush();
-                fFTDrawer.InvalidateVisual();
+                drawer.updateTextBrush();
+                drawer.InvalidateVisual();
             }
         }
 
