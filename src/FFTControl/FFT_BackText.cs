@@ -102,7 +102,7 @@ namespace Lib.Controls.FFTControl
         /// </summary>
         protected void drawGridText(DrawingContext cvs)
         {
-            DG_delta = 12;
+            gainStep = 12;
             //Gain text
 
             for (int i = 0; i < 5; i++)
@@ -112,11 +112,11 @@ namespace Lib.Controls.FFTControl
 
                 // Gives values -24, -12, 0, 12 and 24; with a height of 720 they land at y = 600,
                 // 480, 360, 240 and 120.
-                DG_yy = logValue_ToFFTScreenY(-36 + DG_delta * (i + 1));
+                gainLineY = logValue_ToFFTScreenY(-36 + gainStep * (i + 1));
 
                 // Shifted up 5 pixels so the 10-point text sits roughly centred on its line; X
                 // stays at -22.
-                gainTextPoint.Y = DG_yy - 5;
+                gainTextPoint.Y = gainLineY - 5;
 
 
 
@@ -149,12 +149,12 @@ namespace Lib.Controls.FFTControl
         private static readonly CultureInfo TextCulture = CultureInfo.CurrentCulture;
 
         //Grid
-        private double DG_delta;
+        private double gainStep;
         /// <summary>
         /// An X of -22 puts gain labels outside the left edge; only Y is changed per label.
         /// </summary>
         private Point gainTextPoint = new Point(-22, 0);
-        double DG_yy;
+        double gainLineY;
 
         private Point freqTextPoint = new Point();
 
@@ -162,7 +162,7 @@ namespace Lib.Controls.FFTControl
         private FormattedText[] freqTexts = new FormattedText[FFTConstaint.strGridFreqTable.Length];
 
         private DrawingVisual boardVisual = new DrawingVisual();
-        private DrawingContext drawingContext2;
+        private DrawingContext boardContext;
 
         private RenderTargetBitmap bmp;
         private bool FirstRender = true;
@@ -205,7 +205,7 @@ namespace Lib.Controls.FFTControl
 
         static void onGridBrushChange(DependencyObject obj, DependencyPropertyChangedEventArgs args)
         {
-            var drawer = (obj as FFT_BackText);
+            var drawer = obj as FFT_BackText;
             if (drawer != null)
             {
                 drawer.SetCurrentValue(GridBrushProperty, args.NewValue);
@@ -222,12 +222,12 @@ namespace Lib.Controls.FFTControl
         /// </summary>
         private void GetGridBmp()
         {
-            drawingContext2 = boardVisual.RenderOpen();
+            boardContext = boardVisual.RenderOpen();
             rect = new Rect(0, 0, this.ActualWidth, this.ActualHeight);
 
-            drawingContext2.DrawRectangle(this.BackBrush, null, new Rect(0, 0, this.ActualWidth, this.ActualHeight));
-            drawGrid(drawingContext2);
-            drawingContext2.Close();
+            boardContext.DrawRectangle(this.BackBrush, null, new Rect(0, 0, this.ActualWidth, this.ActualHeight));
+            drawGrid(boardContext);
+            boardContext.Close();
 
             bmp = new RenderTargetBitmap(
                 (int)this.ActualWidth,
@@ -252,7 +252,7 @@ namespace Lib.Controls.FFTControl
             double width = ActualWidth;
             double height = ActualHeight;
 
-            DG_delta = 12;
+            gainStep = 12;
 
             //drawgrid
 
@@ -272,14 +272,14 @@ namespace Lib.Controls.FFTControl
 
             for (int i = 0; i < 5; i++)
             {
-                DG_yy = logValue_ToFFTScreenY(-36 + DG_delta * (i + 1));
+                gainLineY = logValue_ToFFTScreenY(-36 + gainStep * (i + 1));
 
-                drawingGroup.Children.Add(new GeometryDrawing(null, pen, new LineGeometry(new Point(0, DG_yy), new Point(width, DG_yy))));
+                drawingGroup.Children.Add(new GeometryDrawing(null, pen, new LineGeometry(new Point(0, gainLineY), new Point(width, gainLineY))));
             }
             // The middle value 0 is drawn again over its thin line with the 2-pixel border pen as
             // a reference; at height 720 this is y = 360.
-            DG_yy = logValue_ToFFTScreenY(-36 + DG_delta * 3);
-            drawingGroup.Children.Add(new GeometryDrawing(null, Borderpen, new LineGeometry(new Point(0, DG_yy), new Point(width, DG_yy))));
+            gainLineY = logValue_ToFFTScreenY(-36 + gainStep * 3);
+            drawingGroup.Children.Add(new GeometryDrawing(null, Borderpen, new LineGeometry(new Point(0, gainLineY), new Point(width, gainLineY))));
 
 
 
@@ -324,18 +324,16 @@ namespace Lib.Controls.FFTControl
 
 
 
-            double DG_height = this.ActualHeight;
+            double height = this.ActualHeight;
             // Maps a span of 72 centred on 0 to the full height, with 36 at the top and -36 at the
             // bottom; values outside that span fall outside the control.
-            return DG_height - (DG_height * (y - ((-72) / 2)) / (72));
+            return height - (height * (y - (-72 / 2)) / 72);
         }
         public double logPosXToFFTScreenPos(double x)
         {
-            double DG_width2 = this.ActualWidth;
-
             // Log positions 233 and 1016 map to the left and right edges; for example position
             // 701.3 on a 783-pixel width gives 468.3.
-            return DG_width2 * (x - 233) / (1016 - 233);
+            return this.ActualWidth * (x - 233) / (1016 - 233);
         }
         #endregion
 
