@@ -313,10 +313,10 @@ namespace Lib.Controls.FFTControl
         public static double freqToLogPosX(double freq)
         {
 
-            double DX_max = Math.Log10(24000);
-            double DX_width = 1024;
+            double maxLog = Math.Log10(24000);
+            double logWidth = 1024;
 
-            return Math.Log10(freq) / DX_max * DX_width;
+            return Math.Log10(freq) / maxLog * logWidth;
         }
 
         public double logValue_ToFFTScreenY(double y)
