@@ -208,7 +208,6 @@ namespace Lib.Controls.FFTControl
             var drawer = obj as FFT_BackText;
             if (drawer != null)
             {
-                drawer.SetCurrentValue(GridBrushProperty, args.NewValue);
                 drawer.Redraw();
             }
 
